@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace Supremacy.Client.Controls
+{
+    public class GamePopupButton : Button
+    {
+    }
+}
