@@ -211,9 +211,9 @@ namespace Supremacy.AI
         {
             if (design == null) throw new ArgumentNullException("design");
 
-            var snapshot = new ColonyStructuresSnapshot(this, Enumerable.Empty<BuildingSnapshot>());
+            var snapshot = new ColonyStructuresSnapshot(this, _buildings);
             // The clone made by the constructor lets this write leave the base snapshot's facility
-            // designs unchanged; the derived snapshot starts with no buildings.
+            // designs unchanged; the derived snapshot keeps the base snapshot's buildings.
             snapshot._facilityDesignIds[(int)design.Category] = design.DesignID;
 
             return snapshot;
