@@ -28,7 +28,6 @@ namespace Supremacy.Client.Example
                                           UpdaterSettings.GetCheckForUpdatesOnStartup(window)
                                });
             panel.Children.Add(new PopupTest());
-            panel.Children.Add(new TextBlock { Text = "View: " + viewType.Name });
             panel.Children.Add((UIElement)Activator.CreateInstance(viewType));
             window.Content = panel;
 
