@@ -142,9 +142,9 @@ namespace Supremacy.AI
         public ColonyStructuresSnapshot ActivateBuilding([NotNull] BuildingDesign buildingDesign)
         {
             List<BuildingSnapshot> buildings = _buildings.ToList();
-            // Only the first building with this design is replaced; if none matches, the new
-            // snapshot holds the same buildings.
-            int idx = buildings.FindIndex(o => o.Design == buildingDesign);
+            // Only the first inactive building with this design is replaced; if none matches, the
+            // new snapshot holds the same buildings.
+            int idx = buildings.FindIndex(o => o.Design == buildingDesign && !o.IsActive);
             if (idx >= 0)
                 buildings[idx] = new BuildingSnapshot(buildingDesign, true);
             return new ColonyStructuresSnapshot(this, buildings);
@@ -173,9 +173,9 @@ namespace Supremacy.AI
         public ColonyStructuresSnapshot DeactivateBuilding([NotNull] BuildingDesign buildingDesign)
         {
             List<BuildingSnapshot> buildings = _buildings.ToList();
-            // Only the first building with this design is replaced; if none matches, the new
-            // snapshot holds the same buildings.
-            int idx = buildings.FindIndex(o => o.Design == buildingDesign);
+            // Only the first active building with this design is replaced; if none matches, the
+            // new snapshot holds the same buildings.
+            int idx = buildings.FindIndex(o => o.Design == buildingDesign && o.IsActive);
             if (idx >= 0)
                 buildings[idx] = new BuildingSnapshot(buildingDesign, false);
             return new ColonyStructuresSnapshot(this, buildings);

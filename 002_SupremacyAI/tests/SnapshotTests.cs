@@ -69,11 +69,14 @@ namespace Supremacy.AI.Tests
             var activated = deactivated.ActivateBuilding(deactivated.Buildings.First());
             var removed = activated.RemoveBuilding(_shipyard);
             var labs = removed.SetFacilityDesign(_labs);
+            var bothActive = added.ActivateBuilding(_shipyard);
 
             Assert.Equal("1+ 2+", Describe(colony));
             Assert.Equal("1+ 2+ 1-", Describe(added));
             Assert.Equal("1- 2+ 1-", Describe(deactivated));
             Assert.Equal("1+ 2+ 1-", Describe(activated));
+            Assert.Equal("1+ 2+ 1+", Describe(bothActive));
+            Assert.Equal("1- 2+ 1-", Describe(bothActive.DeactivateBuilding(_shipyard).DeactivateBuilding(_shipyard)));
             Assert.Equal("2+", Describe(removed));
             Assert.Equal("2+", Describe(labs));
             Assert.Same(activated, removed.BaseSnapshot);
