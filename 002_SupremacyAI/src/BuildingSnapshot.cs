@@ -18,7 +18,7 @@ namespace Supremacy.AI
     [ImmutableObject(true)]
     public sealed class BuildingSnapshot : IEquatable<BuildingSnapshot>
     {
-        readonly int _buildingDesign;
+        readonly int _buildingDesignId;
         readonly bool _isActive;
 
         public BuildingSnapshot([NotNull] BuildingDesign design, bool isActive)
@@ -26,7 +26,7 @@ namespace Supremacy.AI
             if (design == null)
                 throw new ArgumentNullException("design");
 
-            _buildingDesign = design.DesignID;
+            _buildingDesignId = design.DesignID;
             // A design that is always online is recorded as active regardless of the requested
             // state, so DeactivateBuilding cannot turn it off.
             _isActive = isActive || design.AlwaysOnline;
@@ -37,7 +37,7 @@ namespace Supremacy.AI
             if (building == null)
                 throw new ArgumentNullException("building");
 
-            _buildingDesign = building.BuildingDesign.DesignID;
+            _buildingDesignId = building.BuildingDesign.DesignID;
             _isActive = building.IsActive || building.BuildingDesign.AlwaysOnline;
         }
 
@@ -45,7 +45,7 @@ namespace Supremacy.AI
         {
             // The design is looked up in the current game's tech database on each access, so a
             // game context must be active.
-            get { return Game.GameContext.Current.TechDatabase.BuildingDesigns[_buildingDesign]; }
+            get { return Game.GameContext.Current.TechDatabase.BuildingDesigns[_buildingDesignId]; }
         }
 
         public bool IsActive { get { return _isActive; } }
@@ -60,7 +60,7 @@ namespace Supremacy.AI
 
         public override int GetHashCode()
         {
-            return _buildingDesign;
+            return _buildingDesignId;
         }
 
         #region IEquatable<BuildingSnapshot> Members
@@ -71,7 +71,7 @@ namespace Supremacy.AI
         /// </summary>
         public bool Equals(BuildingSnapshot other)
         {
-            return other != null && other._buildingDesign == _buildingDesign;
+            return other != null && other._buildingDesignId == _buildingDesignId;
         }
 
         #endregion
